@@ -195,7 +195,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							LowerHalf[0] = dLow + (2 * (nRangeSize * TickSize) ) ;
 							// The cloud's second edge is only refreshed on bars that stay inside
 							// the zone; on breakout bars this slot is left unset.
-							myDoubleSeries[0] = OBVIVAN_TickRange(15).MidRange[0];
+							myDoubleSeries[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
 						}
 
 
