@@ -8,7 +8,7 @@ namespace NinjaTrader.NinjaScript
 {
     public enum State { SetDefaults, Configure, DataLoaded }
 
-    public enum Calculate { OnEachTick }
+    public enum Calculate { OnBarClose, OnEachTick }
 
     public enum MaximumBarsLookBack { Infinite }
 

@@ -45,7 +45,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             {
                 Description									= @"Enter the description for your new custom Indicator here.";
                 Name										= "TaldaTec";
-                Calculate									= NinjaTrader.NinjaScript.Calculate.OnEachTick;
+                Calculate									= NinjaTrader.NinjaScript.Calculate.OnBarClose;
                 IsOverlay									= true;
                 DisplayInDataBox							= false;
                 DrawOnPricePanel							= true;
@@ -113,8 +113,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             {
 				return;
 			}
-            // Levels are recomputed once per primary bar, on its first tick, so the values read
-            // from High, Low and Close are those of a bar that has only just opened.
+            // Levels are recomputed once per primary bar, at its close, so live bars read the same
+            // complete High, Low and Close as historical bars.
             if (BarsInProgress == 0 && IsFirstTickOfBar && BarsInProgress == 0)
             {
                 if (CurrentBar < 16)
@@ -136,6 +136,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                     MidRange[0] = dHigh - (4 * (nRangeSize * TickSize) ) ;
                     LowerMid[0] = dLow + (3 * (nRangeSize * TickSize) ) ;
                     LowerHalf[0] = dLow + (2 * (nRangeSize * TickSize) ) ;
+                    UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
                     LowerRange[0] = dLow + (nRangeSize * (TickSize) );
                     LowRange[0] = Swing(5).SwingHigh[5] - (8 * nRangeSize * (TickSize));
 
@@ -162,6 +163,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							// LowerHalf sits 2 units above the bottom (91 in the same example). It
 							// is the level that ends the green state.
 							LowerHalf[0] = dLow + (2 * (nRangeSize * TickSize) ) ;
+							UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
 						}
 						else if (dLow > Low[0])
 						{
@@ -177,6 +179,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							UpperMid[0] = dHigh - (3 * (nRangeSize * TickSize) ) ;
 							LowerMid[0] = dLow + (3 * (nRangeSize * TickSize) ) ;
 							LowerHalf[0] = dLow + (2 * (nRangeSize * TickSize) ) ;
+							UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
 
 
 						}
@@ -193,10 +196,10 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							UpperMid[0] = dHigh - (3 * (nRangeSize * TickSize) ) ;
 							LowerMid[0] = dLow + (3 * (nRangeSize * TickSize) ) ;
 							LowerHalf[0] = dLow + (2 * (nRangeSize * TickSize) ) ;
-							// The cloud's second edge is only refreshed on bars that stay inside
-							// the zone; on breakout bars this slot is left unset.
-							myDoubleSeries[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
+							UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
 						}
+						// The cloud's second edge is refreshed on every bar, breakout bars included.
+						myDoubleSeries[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
 
 
 
@@ -256,12 +259,12 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								bWhiteActivated = false;
 								bGreenActivated = true;
 							}
-							if (Close[0] < LowerRange[0] && !bMidbandUpTrend)
+							if (Close[0] < LowerRange[0] && bMidbandUpTrend)
 							{
 								bRedActivated = true;
 								bWhiteActivated = false;
 							}
-							if (High[0] < LowerRange[0] && bMidbandUpTrend)
+							if (High[0] < LowerRange[0] && !bMidbandUpTrend)
 							{
 								bRedActivated = true;
 								bWhiteActivated = false;
