@@ -115,7 +115,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 			}
             // Levels are recomputed once per primary bar, at its close, so live bars read the same
             // complete High, Low and Close as historical bars.
-            if (BarsInProgress == 0 && IsFirstTickOfBar && BarsInProgress == 0)
+            if (BarsInProgress == 0 && IsFirstTickOfBar)
             {
                 if (CurrentBar < 16)
                 {
