@@ -21,7 +21,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
     public class TaldaTec : Indicator
     {
         #region Variables
-        private NinjaTrader.NinjaScript.Series<double> myDoubleSeries;
+        private NinjaTrader.NinjaScript.Series<double> trendMidRange;
         private double dHigh = 0; 
         private double dLow = 0; 
         private double dMidRangeIndicator = 0; 
@@ -99,7 +99,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             {
 				// Infinite lookback keeps every cloud value, since the region is drawn from bar 0
 				// to the current bar.
-				myDoubleSeries					= new NinjaTrader.NinjaScript.Series<double>(this, MaximumBarsLookBack.Infinite);
+				trendMidRange					= new NinjaTrader.NinjaScript.Series<double>(this, MaximumBarsLookBack.Infinite);
 
             }
         }
@@ -199,7 +199,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
 						}
 						// The cloud's second edge is refreshed on every bar, breakout bars included.
-						myDoubleSeries[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
+						trendMidRange[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
 
 
 
@@ -297,8 +297,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							// Zero is taken to mean no companion value yet, and the cloud is only
 							// drawn when a value exists. The fixed tag makes each call replace the
 							// single region instead of adding a new one.
-							if (myDoubleSeries[0] > 0 ) {
-								Draw.Region(this, "tickCloud", 0, CurrentBar, MidRange, myDoubleSeries, pCloudColor, pCloudColor, nCloudOpacity);
+							if (trendMidRange[0] > 0 ) {
+								Draw.Region(this, "tickCloud", 0, CurrentBar, MidRange, trendMidRange, pCloudColor, pCloudColor, nCloudOpacity);
 							}
 			
 						}
