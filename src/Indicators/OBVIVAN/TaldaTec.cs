@@ -199,7 +199,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							UpperHalf[0] = dHigh - (2 * (nRangeSize * TickSize) ) ;
 						}
 						// The cloud's second edge is refreshed on every bar, breakout bars included.
-						trendMidRange[0] = OBVIVAN_TickRange(nRangeSize1).MidRange[0];
+						trendMidRange[0] = OBVIVAN_TickRange(nTrendRangeSize).MidRange[0];
 
 
 
@@ -498,9 +498,9 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
 		[Display(ResourceType = typeof(Custom.Resource), Name = " Trend Range Size", GroupName = "Range", Order = 3)]
 		public int RangeSize1
-		{ get{ return nRangeSize1; } set{ nRangeSize1 = Math.Max(1, value); } }
+		{ get{ return nTrendRangeSize; } set{ nTrendRangeSize = Math.Max(1, value); } }
 		
-		private int nRangeSize1 = 15;
+		private int nTrendRangeSize = 15;
 
         
         [XmlIgnore]
